@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class detectGround : MonoBehaviour
+{
+	public float contactFloor;
+
+	public void Start()
+	{
+		contactFloor = 0;
+		print("init");
+	}
+
+	public void Update()
+	{
+		print(contactFloor);
+	}
+
+	public void onTriggerEnter(Collider collision)
+	{
+		contactFloor = 1;
+		print("+" + collision.gameObject.name);
+	}
+
+	public void onTriggerStay(Collider collision)
+	{
+		contactFloor = 2;
+		print("=" + collision.gameObject.name);
+	}
+
+	public void onTriggerExit(Collider collision)
+	{
+		contactFloor = 3;
+		print("-" + collision.gameObject.name);
+	}
+
+	public void OnCollisionEnter(Collision collision)
+	{
+		contactFloor = 4;
+		print("+" + collision.gameObject.name);
+	}
+
+	public void OnCollisionStay(Collision collision)
+	{
+		contactFloor = 5;
+		print("=" + collision.gameObject.name);
+	}
+
+	public void OnCollisionExit(Collision collision)
+	{
+		contactFloor = 6;
+		print("-" + collision.gameObject.name);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class charIdle : MonoBehaviour {
+
+	// Use this for initialization
+	public virtual void Start () {
+		animation["idle"].layer = 0;
+		animation["idle"].wrapMode = WrapMode.Loop; 
+		animation.Play("idle");
+	}
+}
