@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class CharacterSphere : MonoBehaviour {
 
-    public aggressiveIA sourceScript;
+    public DragonIA sourceScript;
 
     public virtual void Start () {
     }

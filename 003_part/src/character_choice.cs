@@ -17,8 +17,8 @@ public class character_choice : MonoBehaviour {
 	public AudioClip[] EffectsSonores;
 	
 	public int choosed;
-	public trappe_floor_piques_trap PiegeMia;
-	public trappe_floor_piques_trap PiegeVincent;
+	public trappe_wall_pusher_trap PiegeMia;
+	public trappe_wall_pusher_trap PiegeVincent;
 
 	public AudioSource effectSound;
 	public AudioSource effectMusic;

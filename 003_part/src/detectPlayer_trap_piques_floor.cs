@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class detectPlayer_trap_piques_floor : MonoBehaviour {
 	
-	public trappe_floor_piques_trap PiegeScript;
+	public trappe_wall_pusher_trap PiegeScript;
 
 	// Use this for initialization
 	public virtual void Start () {

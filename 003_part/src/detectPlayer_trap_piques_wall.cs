@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class detectPlayer_trap_piques_wall : MonoBehaviour {
 	
-	public trappe_wall_piques_trap PiegeScript;
+	public trappe_wall_pusher_trap PiegeScript;
 
 	// Use this for initialization
 	public virtual void Start () {

@@ -102,4 +102,10 @@ public partial class pushFalsePush : MonoBehaviour
         if (!CameraDestination)
             yield break;
     }
+
+    public virtual void switchCamera(string source, string destination)
+    {
+        GameObject.Find(source).camera.enabled = false;
+        GameObject.Find(destination).camera.enabled = true;
+    }
 }

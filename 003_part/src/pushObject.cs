@@ -120,4 +120,10 @@ public partial class pushObject : MonoBehaviour
         if (!CameraDestination)
             yield break;
     }
+
+    public virtual void switchCamera(string source, string destination)
+    {
+        GameObject.Find(source).camera.enabled = false;
+        GameObject.Find(destination).camera.enabled = true;
+    }
 }
