@@ -130,6 +130,23 @@ public class HeroineTests : SceneTest {
 	}
 
 	[Fact]
+	public void Pressure_plates_hurt_her_on_entry_and_again_each_half_second_she_stays() {
+		Level();
+		Host.Step();
+		cam.Player_vie = 3;
+		GameObject plate = Make("PressurePlateArrows", Make("Plates").transform);
+		Host.Trigger(heroine, plate);
+		Assert.Equal(2, cam.Player_vie);
+		Assert.NotNull(GameObject.Find("Effet5(Clone)"));
+		for (int i = 0; i < 40; i++) {
+			Host.Trigger(heroine, plate, "Stay");
+			Host.Step();
+		}
+		Assert.Equal(1, cam.Player_vie);
+		Assert.Equal("PressurePlateArrows", cam.CONTROL_LASTTRIGGER);
+	}
+
+	[Fact]
 	public void Pushers_shove_her_while_she_is_inside_and_her_third_push_retires_a_block() {
 		Level();
 		Host.Step();

@@ -38,6 +38,27 @@ public class SharedStateTests : SceneTest {
 	}
 
 	[Fact]
+	public void A_potion_spins_rises_or_sinks_with_its_sound_and_vanishes() {
+		potions rising = null, sinking = null;
+		Host.Scene(() => {
+			rising = Make("Potion", null, typeof(AudioSource)).AddComponent<potions>();
+			rising.sons = new[] { new AudioClip(), new AudioClip() };
+			rising.selfGrow = 2;
+			sinking = Make("Potion", null, typeof(AudioSource)).AddComponent<potions>();
+			sinking.sons = rising.sons;
+			sinking.selfSunk = 2;
+		});
+		Host.Run(1.5f);
+		Assert.Equal(225, rising.transform.eulerAngles.z, 1);
+		Assert.True(rising.transform.position.y > 0.5f);
+		Assert.True(sinking.transform.position.y < -0.5f);
+		Assert.Same(rising.sons[0], Host.OneShots(rising.audio).Single());
+		Assert.Same(rising.sons[1], Host.OneShots(sinking.audio).Single());
+		Host.Run(8.6f);
+		Assert.Null(GameObject.Find("Potion"));
+	}
+
+	[Fact]
 	public void Water_above_the_heroine_takes_her_breath_until_she_drowns_and_the_level_reloads() {
 		PlayerPrefs.SetInt("SETTINGS_Language", 1);
 		PlayerPrefs.SetInt("CHARACTER_GENRE", 1);

@@ -160,7 +160,7 @@ public class WorldTests : SceneTest {
 		System.Console.SetOut(log);
 		try {
 			Host.Run(0.5f);
-			Assert.NotEqual(Quaternion.identity.eulerAngles, turned.transform.eulerAngles);
+			Assert.NotEqual(new Vector3(0, 0, 0), turned.transform.eulerAngles);
 			Vector3 scale = scaled.transform.localScale;
 			Assert.InRange(scale.x, 1, 2);
 			Assert.Equal(scale.x, scale.z);
