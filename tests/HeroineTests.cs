@@ -82,12 +82,7 @@ public class HeroineTests : SceneTest {
 
 	[Fact]
 	public void Without_a_spawn_point_her_death_line_shows_and_the_saved_level_reloads() {
-		PlayerPrefs.SetInt("SETTINGS_Language", 1);
-		PlayerPrefs.SetInt("CHARACTER_GENRE", 1);
-		PlayerPrefs.SetString("SETTINGS_LEVEL", "006_thestairofdeath");
-		Level(spawn: false);
-		Host.Step();
-		TextMesh loaderText = Find<TextMesh>("Text_loader");
+		TextMesh loaderText = SavedLevelWithoutSpawn("006_thestairofdeath");
 		GameObject spikes = Make("Piege", Make("Floor_piege_trou").transform);
 		Host.Trigger(heroine, spikes);
 		Assert.Equal(1, cam.Player_vie);

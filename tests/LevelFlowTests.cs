@@ -60,16 +60,9 @@ public class LevelFlowTests : SceneTest {
 	};
 
 	GameObject ExitScene(Type exit, bool loader) {
-		GameObject door = null;
-		Host.Scene(() => {
-			cam = Make("MainCamera", null, typeof(Camera)).AddComponent<mainCamera>();
-			if (loader) {
-				Scenes.Hud();
-				Scenes.Loader();
-			}
-			door = Make("Exit");
-			exit.GetField("NextScene").SetValue(door.AddComponent(exit), "next_level");
-		});
+		Level(spawn: false, loader: loader);
+		GameObject door = Make("Exit");
+		exit.GetField("NextScene").SetValue(door.AddComponent(exit), "next_level");
 		Host.Step();
 		return door;
 	}
@@ -87,9 +80,8 @@ public class LevelFlowTests : SceneTest {
 
 		Host.Trigger(door, Make("Rock"));
 		Assert.Equal(0, cam.Level_End);
-		GameObject walker = Make("ActionHeroine");
-		Host.Trigger(door, walker);
-		Host.Trigger(door, walker);
+		Host.Trigger(door, heroine);
+		Host.Trigger(door, heroine);
 		Assert.Equal(1, cam.Level_End);
 		Assert.Equal("next_level", PlayerPrefs.GetString("SETTINGS_LEVEL"));
 		Host.Run(1.1f);
@@ -112,7 +104,7 @@ public class LevelFlowTests : SceneTest {
 
 		Host.Reset();
 		GameObject door = ExitScene(exit, false);
-		Host.Trigger(door, Make("ActionHeroine"));
+		Host.Trigger(door, heroine);
 		Host.Run(0.9f);
 		Assert.Equal("", Application.loadedLevelName);
 		Assert.True(StepUntilLevel("next_level", 0.2f));

@@ -50,6 +50,16 @@ public abstract class SceneTest {
 		});
 	}
 
+	/// <summary>A level with no spawn point, saved under this name for Mia in English; the loader's text.</summary>
+	protected TextMesh SavedLevelWithoutSpawn(string level) {
+		PlayerPrefs.SetInt("SETTINGS_Language", 1);
+		PlayerPrefs.SetInt("CHARACTER_GENRE", 1);
+		PlayerPrefs.SetString("SETTINGS_LEVEL", level);
+		Level(spawn: false);
+		Host.Step();
+		return Find<TextMesh>("Text_loader");
+	}
+
 	/// <summary>The red dragon with its nav agent, weapon, fireball prefab, sounds and attack sphere.</summary>
 	protected static DragonIA Dragon() {
 		DragonIA dragon = null;

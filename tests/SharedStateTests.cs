@@ -60,12 +60,7 @@ public class SharedStateTests : SceneTest {
 
 	[Fact]
 	public void Water_above_the_heroine_takes_her_breath_until_she_drowns_and_the_level_reloads() {
-		PlayerPrefs.SetInt("SETTINGS_Language", 1);
-		PlayerPrefs.SetInt("CHARACTER_GENRE", 1);
-		PlayerPrefs.SetString("SETTINGS_LEVEL", "007_smokeonthewater");
-		Level(spawn: false);
-		Host.Step();
-		TextMesh loaderText = Find<TextMesh>("Text_loader");
+		TextMesh loaderText = SavedLevelWithoutSpawn("007_smokeonthewater");
 		Make("Daylight Water").transform.position = new Vector3(0, 1, 0);
 		Host.Step();
 		int breath = cam.breath;
