@@ -116,6 +116,7 @@ public class MenuTests : SceneTest {
 			Assert.Equal(genre == 2, vincent.enabled);
 			Assert.True(Find<Camera>("LoaderCam").enabled);
 			Assert.Null(GameObject.Find("FullHUD"));
+			Host.Press(KeyCode.Space);
 			Assert.True(StepUntilLevel("004_nameofgod", 2.5f));
 		}
 	}

@@ -82,7 +82,9 @@ public class SharedStateTests : SceneTest {
 		Host.Scene(() => {
 			Make("Talk", null, typeof(Renderer), typeof(infoActivation));
 			Make("Push", null, typeof(Renderer), typeof(infoActivation));
-			Make("VincentCamera", null, typeof(Camera)).camera.enabled = false;
+			GameObject vincentCamera = Make("VincentCamera", null, typeof(Camera));
+			vincentCamera.camera.enabled = false;
+			vincentCamera.transform.rotation = Quaternion.Euler(10, 200, 0);
 			GameObject skeleton = Make("skeleton", null, typeof(Animation), typeof(skeletondie));
 			npc = Make("npc", null, typeof(AudioSource)).AddComponent<npcTurn>();
 			npc.skeleton = skeleton;
@@ -107,6 +109,7 @@ public class SharedStateTests : SceneTest {
 		Host.Run(4.2f);
 		Assert.Equal(-150, npc.TalkWindow.transform.localPosition.y);
 		Assert.Equal(2, npc.skeleton.GetComponent<skeletondie>().isDead);
+		Assert.True(Vector3.Distance(Quaternion.Euler(10, 200, 0) * Vector3.forward, npc.thisCameraCam.transform.forward) < 0.01f);
 		Assert.Equal(0.4f, npc.triggersLights.intensity);
 		Assert.True(cam.camera.enabled);
 		Assert.False(npc.thisCameraCam.enabled);
@@ -123,7 +126,7 @@ public class SharedStateTests : SceneTest {
 			Make("Flee", null, typeof(Renderer), typeof(infoActivation));
 			Make("Door_1", null, typeof(Animation), typeof(AudioSource));
 			Make("Door_1_light", null, typeof(Light)).light.intensity = 0;
-			Make("Door_1_camera", null, typeof(Camera));
+			Make("Door_1_camera", null, typeof(Camera)).camera.enabled = false;
 			block = Make("PushedBlock", null, typeof(AudioSource)).AddComponent<pushObject>();
 			block.activateWater = 1;
 			block.water = Make("Water");
@@ -142,6 +145,8 @@ public class SharedStateTests : SceneTest {
 		Assert.Equal(1.8f, Find<Light>("Door_1_light").intensity);
 		Assert.True(GameObject.Find("Door_1").animation.IsPlaying("Door_Open"));
 		Assert.True(GameObject.Find("Door_1").audio.isPlaying);
+		Assert.True(Find<Camera>("Door_1_camera").enabled);
+		Assert.False(cam.camera.enabled);
 		Host.Run(1.0f);
 		Assert.False(GameObject.Find("Door_1").animation.IsPlaying("Door_Open"));
 		Host.Run(1.0f);

@@ -50,7 +50,7 @@ public class npcTurn : MonoBehaviour
         CameraSource.camera.enabled = false;
         CameraDestination.camera.enabled = true;
         iTween.MoveTo(CameraDestination, iTween.Hash("position", DestinationTransform, "time", speed));
-        iTween.RotateTo(CameraDestination, iTween.Hash("x", DestinationLookAt.x, "y", DestinationLookAt.y, "z", DestinationLookAt.z, "time", speed));
+        iTween.RotateTo(CameraDestination, iTween.Hash("x", DestinationLookAt.eulerAngles.x, "y", DestinationLookAt.eulerAngles.y, "z", DestinationLookAt.eulerAngles.z, "time", speed));
         yield return new WaitForSeconds((float)speed);
     }
 

@@ -101,6 +101,7 @@ public partial class pushObject : MonoBehaviour
     {
         GameObject CameraSource = GameObject.Find(source);
         GameObject CameraDestination = GameObject.Find(destination);
+        switchCamera(source, destination);
         Vector3 DestinationTransform = CameraDestination.transform.position;
         float caX;
         float caY;

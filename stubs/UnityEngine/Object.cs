@@ -27,7 +27,7 @@ namespace UnityEngine {
 			return copy;
 		}
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
-		public static void Destroy(Object obj, float t) { Host.DestroyLater(obj, t); }
+		public static void Destroy(Object obj, float t) { if (obj) Host.DestroyLater(obj, t); }
 		public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
 		public static Object[] FindObjectsOfType(Type type) {
 			Component[] found = Host.Components().Where(type.IsInstanceOfType).ToArray();
