@@ -58,6 +58,7 @@ public class DragonTests : SceneTest {
 		Vector3 gaveUp = dragon.transform.position;
 		Host.Run(1);
 		Assert.True(Vector3.Distance(dragon.transform.position, walker.transform.position) >= Vector3.Distance(gaveUp, walker.transform.position));
+		Assert.False(dragon.animation.IsPlaying("Run_copyIdle"));
 
 		Host.Trigger(chase, walker);
 		Host.Trigger(combat, walker);

@@ -28,7 +28,6 @@ public class WorldTests : SceneTest {
 		trappe_wall_pusher_trigger trigger = null;
 		Host.Scene(() => {
 			trap = Scenes.SpikeTrap("Pusher");
-			trap.Go_Piege.localPosition = new Vector3(0.88f, 0, 0);
 			trigger = Make("PusherTrigger", null, typeof(AudioSource)).AddComponent<trappe_wall_pusher_trigger>();
 			trigger.JS_piege = trap;
 		});
@@ -36,12 +35,13 @@ public class WorldTests : SceneTest {
 		Host.Trigger(trigger.gameObject, Make("Rock"));
 		Host.Run(0.5f);
 		Assert.Equal(4, trap.etat);
-		Assert.Equal(0.88f, trap.Go_Piege.localPosition.x);
+		Assert.Equal(-0.8f, trap.Go_Piege.localPosition.x);
 		foreach (string striker in new[] { "ActionHeroine", "Piege" }) {
-			trap.Go_Piege.localPosition = new Vector3(0.88f, 0, 0);
 			Host.Trigger(trigger.gameObject, Make(striker));
 			Assert.True(trigger.audio.isPlaying);
 			Host.Run(0.5f);
+			Assert.Equal(0.88f, trap.Go_Piege.localPosition.x);
+			Host.Run(2.6f);
 			Assert.Equal(-0.8f, trap.Go_Piege.localPosition.x);
 			Assert.Equal(4, trap.etat);
 			trigger.audio.Stop();
@@ -172,6 +172,10 @@ public class WorldTests : SceneTest {
 			Assert.Equal(4, ground.contactFloor);
 			Host.Collide(ground.gameObject, Make("Floor_Stone_1"), "Exit");
 			Assert.Equal(6, ground.contactFloor);
+			Host.Trigger(ground.gameObject, Make("Floor_Wood_2"));
+			Assert.Equal(1, ground.contactFloor);
+			Host.Trigger(ground.gameObject, Make("Floor_Wood_2"), "Exit");
+			Assert.Equal(3, ground.contactFloor);
 		} finally {
 			System.Console.SetOut(console);
 		}

@@ -19,19 +19,19 @@ public class detectGround : MonoBehaviour
 		print(contactFloor);
 	}
 
-	public void onTriggerEnter(Collider collision)
+	public void OnTriggerEnter(Collider collision)
 	{
 		contactFloor = 1;
 		print("+" + collision.gameObject.name);
 	}
 
-	public void onTriggerStay(Collider collision)
+	public void OnTriggerStay(Collider collision)
 	{
 		contactFloor = 2;
 		print("=" + collision.gameObject.name);
 	}
 
-	public void onTriggerExit(Collider collision)
+	public void OnTriggerExit(Collider collision)
 	{
 		contactFloor = 3;
 		print("-" + collision.gameObject.name);

@@ -28,7 +28,7 @@ public class potions : MonoBehaviour {
 			soundPlayed = 1;
 			}
 		}
-		else if(selfSunk > 0 && selfGrow != 1)
+		else if(selfSunk > 0 && selfSunk != 1)
 		{
 			selfSunk = 1;
 			selfGrow = 0;

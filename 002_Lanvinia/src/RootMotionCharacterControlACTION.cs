@@ -1313,8 +1313,8 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 			
 					if(maincamera.SETTINGS_Quality > 3) {
 						FXObject = (GameObject)Instantiate(Effets[1] , new Vector3(transform.position.x,transform.position.y +0.65f,transform.position.z), Quaternion.Euler(0, 0, 0));
-					}
 						Destroy(FXObject, 4);
+					}
 						print("Die : Firetrap");
 						
 						if(maincamera.Player_vie > 0)

@@ -128,17 +128,17 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			this.levelChar = 3;
 		}
 		this.timerAttack = 0;
-		// Idle loops on layer 0, walk and run loop on layer 1, and the one-shot attack, hit and
-		// death clips sit on layer 3. Under legacy animation the higher layer wins, so these
-		// one-shot clips play over the movement loops.
+		// Idle, walk and run loop on layer 0, so a crossfade between them stops the one left, and
+		// the one-shot attack, hit and death clips sit on layer 3. Under legacy animation the higher
+		// layer wins, so these one-shot clips play over the movement loops.
 		UnityEngine.AnimationState idleState = ((UnityEngine.Component)this).animation["Idle"];
 		idleState.layer = 0;
 		idleState.wrapMode = UnityEngine.WrapMode.Loop;
 		UnityEngine.AnimationState walkState = ((UnityEngine.Component)this).animation["Walk_copyIdle"];
-		walkState.layer = 1;
+		walkState.layer = 0;
 		walkState.wrapMode = UnityEngine.WrapMode.Loop;
 		UnityEngine.AnimationState runState = ((UnityEngine.Component)this).animation["Run_copyIdle"];
-		runState.layer = 1;
+		runState.layer = 0;
 		runState.wrapMode = UnityEngine.WrapMode.Loop;
 		UnityEngine.AnimationState attack1State = ((UnityEngine.Component)this).animation["Attack_001"];
 		attack1State.layer = 3;

@@ -94,6 +94,7 @@ public partial class pushFalsePush : MonoBehaviour
         caY = System.Math.Abs(CameraSource.transform.position.y - DestinationTransform.y);
         caZ = System.Math.Abs(CameraSource.transform.position.z - DestinationTransform.z);
         las = Mathf.Pow(Mathf.Pow(caX, 2) + Mathf.Pow(caY, 2) + Mathf.Pow(caZ, 2), .5f);
+        CameraDestination.transform.position = CameraSource.transform.position;
         iTween.MoveTo(CameraDestination, iTween.Hash("position", DestinationTransform, "time", speed, "speed", 10));
 
         if (!CameraSource)

@@ -405,7 +405,7 @@ public class title : MonoBehaviour {
 	if (skeletonNum < 1)
 	skeleton.animation.Play("dance");
 	
-	if (Input.GetKey("escape") && optionActivated != 2)
+	if (Input.GetKey("escape") && optionActivated != 2 && optionActivated != 99)
 	{
 	ChangeGUI("HUD_Quitter",1);
 	
@@ -1599,6 +1599,11 @@ public class title : MonoBehaviour {
 	buttonGO = GameObject.Find("23_high");
 	buttonSCRIPT = (GUIText) buttonGO.GetComponent("GUIText");
 	buttonSCRIPT.text = "Haute";
+	if (Screen.width < 1000)
+	{
+	buttonSCRIPT.enabled = false;
+	buttonSCRIPT.pixelOffset = new Vector2(1000, buttonSCRIPT.pixelOffset.y);
+	}
 	buttonGO = GameObject.Find("30_son");
 	buttonSCRIPT = (GUIText) buttonGO.GetComponent("GUIText");
 	buttonSCRIPT.text = "Effets :";

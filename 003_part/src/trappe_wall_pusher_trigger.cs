@@ -11,7 +11,7 @@ public class trappe_wall_pusher_trigger : MonoBehaviour {
 			if ( JS_piege.SETUP_TriggerActivate == 1 && JS_piege.etat == 4)
 			{
 				audio.Play();
-				JS_piege.etat = 3;
+				JS_piege.etat = 1;
 			}
 		}
 	}
