@@ -62,7 +62,7 @@ public class ChoiceLoadTrigger : UnityEngine.MonoBehaviour
         yield return new UnityEngine.WaitForSeconds(1);
 
         UnityEngine.GameObject loaderWindow = UnityEngine.GameObject.Find("LoadWindow");
-        if ((bool)loaderWindow)
+        if (loaderWindow)
         {
             UnityEngine.GameObject Controls = UnityEngine.GameObject.Find("HUD_Controls");
             UnityEngine.Vector3 controlsPosition = Controls.transform.position;

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class DragonCharacterSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragonCharacterSphere()
 	{
@@ -20,22 +20,22 @@ public class DragonCharacterSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnCollisionEnter(UnityEngine.Collision collision)
 	{
-		this.@sourceScript.@characterHit_Enter = collision.gameObject;
+		this.sourceScript.characterHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnCollisionExit(UnityEngine.Collision collision)
 	{
-		this.@sourceScript.@characterHit_Exit = collision.gameObject;
+		this.sourceScript.characterHit_Exit = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@characterHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.characterHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@characterHit_Exit = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.characterHit_Exit = collision.gameObject;
 	}
 	public virtual void Main()
 	{

@@ -131,29 +131,29 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		// Idle, walk and run loop on layer 0, so a crossfade between them stops the one left, and
 		// the one-shot attack, hit and death clips sit on layer 3. Under legacy animation the higher
 		// layer wins, so these one-shot clips play over the movement loops.
-		UnityEngine.AnimationState idleState = ((UnityEngine.Component)this).animation["Idle"];
+		UnityEngine.AnimationState idleState = this.animation["Idle"];
 		idleState.layer = 0;
 		idleState.wrapMode = UnityEngine.WrapMode.Loop;
-		UnityEngine.AnimationState walkState = ((UnityEngine.Component)this).animation["Walk_copyIdle"];
+		UnityEngine.AnimationState walkState = this.animation["Walk_copyIdle"];
 		walkState.layer = 0;
 		walkState.wrapMode = UnityEngine.WrapMode.Loop;
-		UnityEngine.AnimationState runState = ((UnityEngine.Component)this).animation["Run_copyIdle"];
+		UnityEngine.AnimationState runState = this.animation["Run_copyIdle"];
 		runState.layer = 0;
 		runState.wrapMode = UnityEngine.WrapMode.Loop;
-		UnityEngine.AnimationState attack1State = ((UnityEngine.Component)this).animation["Attack_001"];
+		UnityEngine.AnimationState attack1State = this.animation["Attack_001"];
 		attack1State.layer = 3;
 		attack1State.wrapMode = UnityEngine.WrapMode.Once;
-		UnityEngine.AnimationState attack2State = ((UnityEngine.Component)this).animation["Attack_002"];
+		UnityEngine.AnimationState attack2State = this.animation["Attack_002"];
 		attack2State.layer = 3;
 		attack2State.wrapMode = UnityEngine.WrapMode.Once;
-		UnityEngine.AnimationState hitState = ((UnityEngine.Component)this).animation["Hit"];
+		UnityEngine.AnimationState hitState = this.animation["Hit"];
 		hitState.layer = 3;
 		hitState.wrapMode = UnityEngine.WrapMode.Once;
-		UnityEngine.AnimationState deathState = ((UnityEngine.Component)this).animation["Death"];
+		UnityEngine.AnimationState deathState = this.animation["Death"];
 		deathState.layer = 3;
 		deathState.wrapMode = UnityEngine.WrapMode.Once;
-		((UnityEngine.Component)this).animation.Play("Idle");
-		((UnityEngine.Component)this).transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Mathf.Floor(UnityEngine.Random.value * 360), new UnityEngine.Vector3(0, 1, 0));
+		this.animation.Play("Idle");
+		this.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Mathf.Floor(UnityEngine.Random.value * 360), new UnityEngine.Vector3(0, 1, 0));
 	}
 	
 	public virtual void Update()
@@ -164,7 +164,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		{
 			this.meshAgent.Stop();
 			this.actionMode = 5;
-			((UnityEngine.Component)this).animation.CrossFade("Death", 0.1f);
+			this.animation.CrossFade("Death", 0.1f);
 			this.arme.name = "UnPiege";
 			this.timerAction = 0;
 			this.tryTime = 0;
@@ -196,8 +196,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 						if (this.actionMode == 0)
 						{
 							this.meshAgent.Stop();
-							((UnityEngine.Component)this).animation.Stop();
-							((UnityEngine.Component)this).animation.Play("Walk_copyIdle");
+							this.animation.Stop();
+							this.animation.Play("Walk_copyIdle");
 							// Going from idle to patrol picks a random heading from 0 to 359 and
 							// starts turning toward it.
 							this.destinationDirection = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * 360);
@@ -205,8 +205,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 							this.actionMode = 1;
 						} else {
 							this.meshAgent.Stop();
-							((UnityEngine.Component)this).animation.Stop();
-							((UnityEngine.Component)this).animation.Play("Idle");
+							this.animation.Stop();
+							this.animation.Play("Idle");
 							this.actionMode = 0;
 						}
 						this.timerAction = 0;
@@ -220,16 +220,16 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			if (this.chaseHit_Enter != null && this.actionMode != 3 && this.actionMode != 4 && this.actionMode != 2 && this.actionMode != 8)
 			{
 				this.attackSphere.radius = 0.5f;
-				((UnityEngine.Component)this).rigidbody.velocity = ((UnityEngine.Component)this).transform.forward * (float)1;
+				this.rigidbody.velocity = this.transform.forward * 1;
 				this.actionMode = 2;
-				((UnityEngine.Component)this).audio.PlayOneShot(this.sons[0]);
-				((UnityEngine.Component)this).animation.CrossFade("Run_copyIdle", 0.2f);
+				this.audio.PlayOneShot(this.sons[0]);
+				this.animation.CrossFade("Run_copyIdle", 0.2f);
 				this.tryTime = 0;
 				this.timerAction = 0;
 				this.subAction = 0;
 				this.turning = 0;
 				this.destinationDirection = this.actualDirection;
-				((UnityEngine.Component)this).transform.rotation = UnityEngine.Quaternion.AngleAxis((float)0, new UnityEngine.Vector3(0, 1, 0));
+				this.transform.rotation = UnityEngine.Quaternion.AngleAxis(0, new UnityEngine.Vector3(0, 1, 0));
 			}
 			if (this.actionMode == 2 || this.actionMode == 8)
 			{
@@ -241,8 +241,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 					this.actionMode = 1;
 					this.timerAction = 0;
 					this.subAction = 0;
-					((UnityEngine.Component)this).animation.CrossFade("Idle", 0.2f);
-					((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+					this.animation.CrossFade("Idle", 0.2f);
+					this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 					this.meshAgent.Stop();
 				}
 			}
@@ -255,8 +255,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 				this.timerAction = 0;
 				this.tryTime = 0;
 				this.subAction = 0;
-				((UnityEngine.Component)this).animation.CrossFade("Idle", 0.2f);
-				((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+				this.animation.CrossFade("Idle", 0.2f);
+				this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 				this.meshAgent.Stop();
 			}
 			// When the heroine leaves combat range, the dragon runs straight after her in mode 8
@@ -264,9 +264,9 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			if (this.actionMode == 3 && this.combatHit_Enter == null)
 			{
 				this.attackSphere.radius = 0.5f;
-				((UnityEngine.Component)this).rigidbody.velocity = ((UnityEngine.Component)this).transform.forward * (float)1;
+				this.rigidbody.velocity = this.transform.forward * 1;
 				this.actionMode = 8;
-				((UnityEngine.Component)this).animation.CrossFade("Run_copyIdle", 0.2f);
+				this.animation.CrossFade("Run_copyIdle", 0.2f);
 				this.tryTime = 0;
 				this.timerAction = 0;
 				this.subAction = 0;
@@ -279,8 +279,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 				this.timerAction = 0;
 				this.tryTime = 0;
 				this.subAction = 0;
-				((UnityEngine.Component)this).animation.CrossFade("Idle", 0.2f);
-				((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+				this.animation.CrossFade("Idle", 0.2f);
+				this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 				this.meshAgent.Stop();
 			}
 			// The dispatch runs after all transitions, so it sees this frame's final mode. Modes 5
@@ -312,8 +312,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		// Setting subAction above subActionNextChange makes the next charPatrol call pick a fresh
 		// random heading at once.
 		this.subAction = this.subActionNextChange + 1;
-		((UnityEngine.Component)this).animation.CrossFade("Idle", 0.2f);
-		((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+		this.animation.CrossFade("Idle", 0.2f);
+		this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 	}
 	
 	public virtual IEnumerator getHit()
@@ -327,10 +327,10 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		{
 			this.life -= 1;
 		}
-		((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
-		((UnityEngine.Component)this).animation.CrossFade("Hit", 0.2f);
+		this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+		this.animation.CrossFade("Hit", 0.2f);
 		this.actionMode = 7;
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		if (this.life > 0)
 		{
 			this.actionMode = oldAction;
@@ -358,21 +358,21 @@ public class DragonIA : UnityEngine.MonoBehaviour
 				// also play sons[0]. Rolls below 50 use Attack_001 with a fireball; the rest use
 				// Attack_002.
 				int roll = (int)UnityEngine.Mathf.Floor(UnityEngine.Random.value * 100);
-				((UnityEngine.Component)this).audio.PlayOneShot(this.sons[2]);
+				this.audio.PlayOneShot(this.sons[2]);
 				if (roll < 30 || roll > 70)
 				{
-					((UnityEngine.Component)this).audio.PlayOneShot(this.sons[0]);
+					this.audio.PlayOneShot(this.sons[0]);
 				}
 				if (roll < 50)
 				{
-					((UnityEngine.Component)this).animation.CrossFade("Attack_001", 0.1f);
+					this.animation.CrossFade("Attack_001", 0.1f);
 					// The fireball spawns at playerGO's position raised by 0.4 units, with no
 					// rotation. It is parented to the dragon, so it moves with it.
-					UnityEngine.GameObject clonePrefab = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.fireball, new UnityEngine.Vector3(this.playerGO.transform.position.x, this.playerGO.transform.position.y + 0.4f, this.playerGO.transform.position.z), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
-					clonePrefab.transform.parent = ((UnityEngine.Component)this).transform;
-					((UnityEngine.Component)this).audio.PlayOneShot(this.sons[1]);
+					UnityEngine.GameObject clonePrefab = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.fireball, new UnityEngine.Vector3(this.playerGO.transform.position.x, this.playerGO.transform.position.y + 0.4f, this.playerGO.transform.position.z), UnityEngine.Quaternion.Euler(0, 0, 0));
+					clonePrefab.transform.parent = this.transform;
+					this.audio.PlayOneShot(this.sons[1]);
 				} else {
-					((UnityEngine.Component)this).animation.CrossFade("Attack_002", 0.1f);
+					this.animation.CrossFade("Attack_002", 0.1f);
 				}
 				// levelChar / 2 is integer division: level 3 gives 3 - 1 = 2 seconds, level 5
 				// gives 1 second, and level 6 or higher gives 0 or less.
@@ -387,7 +387,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 	
 	public virtual IEnumerator DesactiveArme()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		this.arme.name = "UnPiege";
 	}
 	
@@ -405,8 +405,8 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			if (this.actionMode == 8)
 			{
 				this.meshAgent.Stop();
-				((UnityEngine.Component)this).transform.LookAt(this.playerGO.transform);
-				((UnityEngine.Component)this).rigidbody.velocity = ((UnityEngine.Component)this).transform.forward * (float)3;
+				this.transform.LookAt(this.playerGO.transform);
+				this.rigidbody.velocity = this.transform.forward * 3;
 				if (!(this.meshAgent.remainingDistance <= 1))
 				{
 					this.actionMode = 2;
@@ -420,7 +420,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 	
 	public virtual void charIdle()
 	{
-		((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+		this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 	}
 	
 	public virtual void charPatrol()
@@ -493,7 +493,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			// avoidance turn above may have switched it to idle.
 			if (this.actionMode == 1 && this.life > 0)
 			{
-				((UnityEngine.Component)this).rigidbody.velocity = ((UnityEngine.Component)this).transform.forward * (float)1;
+				this.rigidbody.velocity = this.transform.forward * 1;
 			}
 		} else if (this.life > 0)
 		{
@@ -503,25 +503,25 @@ public class DragonIA : UnityEngine.MonoBehaviour
 	
 	public virtual void rotateChar()
 	{
-		((UnityEngine.Component)this).animation.CrossFade("Idle", 0.2f);
+		this.animation.CrossFade("Idle", 0.2f);
 		// Within 3 degrees counts as arrived. Otherwise the dragon stops and the yaw steps up 3
 		// degrees or down 1 degree per call. Example: going from 10 to 40 reaches 40 after 10
 		// steps, while going from 40 to 10 stops at 13 after 27 steps.
 		if (this.destinationDirection <= this.actualDirection + 3 && this.destinationDirection >= this.actualDirection - 3)
 		{
 			this.turning = 0;
-			((UnityEngine.Component)this).animation.CrossFade("Walk_copyIdle", 0.2f);
+			this.animation.CrossFade("Walk_copyIdle", 0.2f);
 		} else
 		{
 			this.turning = 1;
-			((UnityEngine.Component)this).rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+			this.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 			if (this.destinationDirection > this.actualDirection)
 			{
 				this.actualDirection += 3;
 			} else {
 				this.actualDirection -= 1;
 			}
-			((UnityEngine.Component)this).transform.rotation = UnityEngine.Quaternion.AngleAxis((float)this.actualDirection, new UnityEngine.Vector3(0, 1, 0));
+			this.transform.rotation = UnityEngine.Quaternion.AngleAxis(this.actualDirection, new UnityEngine.Vector3(0, 1, 0));
 		}
 	}
 	
@@ -539,9 +539,9 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		// direction fields, so later patrol turns start from its real heading.
 		if (this.actionMode == 3 && this.combatHit_Enter != null && this.combatHit_Enter.name == "ActionHeroine" && this.life > 0)
 		{
-			((UnityEngine.Component)this).transform.LookAt(this.combatHit_Enter.transform);
-			this.actualDirection = (int)((UnityEngine.Component)this).transform.eulerAngles.y;
-			this.destinationDirection = (int)((UnityEngine.Component)this).transform.eulerAngles.y;
+			this.transform.LookAt(this.combatHit_Enter.transform);
+			this.actualDirection = (int)this.transform.eulerAngles.y;
+			this.destinationDirection = (int)this.transform.eulerAngles.y;
 		}
 	}
 	public virtual void Main()

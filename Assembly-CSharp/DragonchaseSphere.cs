@@ -9,7 +9,7 @@ using System;
 [Serializable]
 public class DragonchaseSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragonchaseSphere()
 	{
@@ -17,29 +17,29 @@ public class DragonchaseSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		UnityEngine.GameObject other = ((UnityEngine.Component)collision).gameObject;
+		UnityEngine.GameObject other = collision.gameObject;
 		if (other.name == "ActionHeroine")
 		{
-			this.@sourceScript.@chaseHit_Enter = ((UnityEngine.Component)collision).gameObject;
+			this.sourceScript.chaseHit_Enter = collision.gameObject;
 		}
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider collision)
 	{
-		UnityEngine.GameObject other = ((UnityEngine.Component)collision).gameObject;
+		UnityEngine.GameObject other = collision.gameObject;
 		if (other.name == "ActionHeroine")
 		{
-			this.@sourceScript.@chaseHit_Enter = ((UnityEngine.Component)collision).gameObject;
+			this.sourceScript.chaseHit_Enter = collision.gameObject;
 		}
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		UnityEngine.GameObject other = ((UnityEngine.Component)collision).gameObject;
+		UnityEngine.GameObject other = collision.gameObject;
 		if (other.name == "ActionHeroine")
 		{
-			this.@sourceScript.@chaseHit_Enter = null;
-			this.@sourceScript.@chaseHit_Exit = ((UnityEngine.Component)collision).gameObject;
+			this.sourceScript.chaseHit_Enter = null;
+			this.sourceScript.chaseHit_Exit = collision.gameObject;
 		}
 	}
 	public virtual void Main()

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class DragoncollisionBackSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragoncollisionBackSphere()
 	{
@@ -20,18 +20,18 @@ public class DragoncollisionBackSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionBackHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionBackHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionBackHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionBackHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionBackHit_Enter = null;
-		this.@sourceScript.@collisionBackHit_Exit = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionBackHit_Enter = null;
+		this.sourceScript.collisionBackHit_Exit = collision.gameObject;
 	}
 	public virtual void Main()
 	{

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class DragoncollisionLeftSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragoncollisionLeftSphere()
 	{
@@ -20,18 +20,18 @@ public class DragoncollisionLeftSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionLeftHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionLeftHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionLeftHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionLeftHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionLeftHit_Enter = null;
-		this.@sourceScript.@collisionLeftHit_Exit = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionLeftHit_Enter = null;
+		this.sourceScript.collisionLeftHit_Exit = collision.gameObject;
 	}
 	public virtual void Main()
 	{

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class DragoncollisionRightSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragoncollisionRightSphere()
 	{
@@ -20,18 +20,18 @@ public class DragoncollisionRightSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionRightHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionRightHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionRightHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionRightHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionRightHit_Enter = null;
-		this.@sourceScript.@collisionRightHit_Exit = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionRightHit_Enter = null;
+		this.sourceScript.collisionRightHit_Exit = collision.gameObject;
 	}
 	public virtual void Main()
 	{

@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class DragoncollisionSphere : UnityEngine.MonoBehaviour
 {
-	public DragonIA @sourceScript;
+	public DragonIA sourceScript;
 	
 	public DragoncollisionSphere()
 	{
@@ -20,18 +20,18 @@ public class DragoncollisionSphere : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionHit_Enter = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionHit_Enter = collision.gameObject;
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider collision)
 	{
-		this.@sourceScript.@collisionHit_Enter = null;
-		this.@sourceScript.@collisionHit_Exit = ((UnityEngine.Component)collision).gameObject;
+		this.sourceScript.collisionHit_Enter = null;
+		this.sourceScript.collisionHit_Exit = collision.gameObject;
 	}
 	public virtual void Main()
 	{

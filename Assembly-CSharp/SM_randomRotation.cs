@@ -24,7 +24,7 @@ public class SM_randomRotation : UnityEngine.MonoBehaviour
 		float rndX = UnityEngine.Random.Range(-this.rotationMaxX, this.rotationMaxX);
 		float rndY = UnityEngine.Random.Range(-this.rotationMaxY, this.rotationMaxY);
 		float rndZ = UnityEngine.Random.Range(-this.rotationMaxZ, this.rotationMaxZ);
-		((UnityEngine.Component)this).transform.Rotate(rndX, rndY, rndZ);
+		this.transform.Rotate(rndX, rndY, rndZ);
 	}
 	public virtual void Main()
 	{

@@ -20,7 +20,7 @@ public class SM_randomScale : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		float scale = UnityEngine.Random.Range(this.minScale, this.maxScale);
-		((UnityEngine.Component)this).transform.localScale = new UnityEngine.Vector3(scale, scale, scale);
+		this.transform.localScale = new UnityEngine.Vector3(scale, scale, scale);
 	}
 	
 	public virtual void Update()

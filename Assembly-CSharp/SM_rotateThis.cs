@@ -30,11 +30,11 @@ public class SM_rotateThis : UnityEngine.MonoBehaviour
 		bool isLocal = true;
 		if (this.local == isLocal)
 		{
-			((UnityEngine.Component)this).transform.Rotate(new UnityEngine.Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * UnityEngine.Time.deltaTime);
+			this.transform.Rotate(new UnityEngine.Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * UnityEngine.Time.deltaTime);
 		}
 		if (!this.local)
 		{
-			((UnityEngine.Component)this).transform.Rotate(new UnityEngine.Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+			this.transform.Rotate(new UnityEngine.Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
 		}
 	}
 	public virtual void Main()

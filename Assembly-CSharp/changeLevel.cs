@@ -76,7 +76,7 @@ public class changeLevel : MonoBehaviour
 		}
 		yield return new WaitForSeconds(1);
 		GameObject loaderWindow = GameObject.Find("LoadWindow");
-		if ((bool)loaderWindow)
+		if (loaderWindow)
 		{
 			GameObject Controls = GameObject.Find("HUD_Controls");
 			Vector3 i = Controls.transform.position;

@@ -25,10 +25,10 @@ public class infoActivation : MonoBehaviour
 	public void LateUpdate()
 	{
 		check += Time.deltaTime;
-		if (Activated == 1 && !(bool)water && !(check <= callbackTimer))
+		if (Activated == 1 && !water && !(check <= callbackTimer))
 		{
 			GameObject GO_water = GameObject.Find("Daylight Water");
-			if ((bool)GO_water)
+			if (GO_water)
 			{
 				water = GO_water.transform;
 			}
@@ -40,7 +40,7 @@ public class infoActivation : MonoBehaviour
 	{
 		if (Activated == 1)
 		{
-			if ((bool)water)
+			if (water)
 			{
 				Vector3 i;
 				if (!(transform.position.y >= water.position.y))

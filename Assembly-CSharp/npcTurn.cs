@@ -51,7 +51,7 @@ public class npcTurn : MonoBehaviour
         CameraDestination.camera.enabled = true;
         iTween.MoveTo(CameraDestination, iTween.Hash("position", DestinationTransform, "time", speed));
         iTween.RotateTo(CameraDestination, iTween.Hash("x", DestinationLookAt.eulerAngles.x, "y", DestinationLookAt.eulerAngles.y, "z", DestinationLookAt.eulerAngles.z, "time", speed));
-        yield return new WaitForSeconds((float)speed);
+        yield return new WaitForSeconds(speed);
     }
 
     public virtual IEnumerator OnTriggerEnter(Collider collision)

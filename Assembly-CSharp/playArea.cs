@@ -13,7 +13,7 @@ public class playArea : MonoBehaviour
         {
             soundPlayed = 1;
             this.audio.Play();
-            UnityEngine.Object.Destroy(this.gameObject, (float)22);
+            UnityEngine.Object.Destroy(this.gameObject, 22);
         }
     }
 }

@@ -341,7 +341,7 @@ public class title : MonoBehaviour {
 						 	
 		foreach (Transform child in tempGUIGO.transform)
 		{
-		if (((GUITexture)child.GetComponent(typeof(GUITexture))))
+		if (child.GetComponent(typeof(GUITexture)))
 		{
 		// disable
 			if (mode==0)
@@ -354,7 +354,7 @@ public class title : MonoBehaviour {
 			((GUITexture)child.GetComponent(typeof(GUITexture))).enabled = true;
 			}
 		}
-		else if (((GUIText)child.GetComponent(typeof(GUIText))))
+		else if (child.GetComponent(typeof(GUIText)))
 		{
 		// disable
 			if (mode==0)
