@@ -27,8 +27,7 @@ public class SM_rotateThis : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isLocal = true;
-		if (this.local == isLocal)
+		if (this.local)
 		{
 			this.transform.Rotate(new UnityEngine.Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * UnityEngine.Time.deltaTime);
 		}

@@ -42,13 +42,12 @@ public class infoActivation : MonoBehaviour
 		{
 			if (water)
 			{
-				Vector3 i;
+				Vector3 position;
 				if (!(transform.position.y >= water.position.y))
 				{
-					float y = water.position.y + 0.2f;
-					i = transform.position;
-					i.y = y;
-					transform.position = i;
+					position = transform.position;
+					position.y = water.position.y + 0.2f;
+					transform.position = position;
 				}
 			}
 			if (!(ActivatedCallback >= 0f))

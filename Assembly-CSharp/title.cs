@@ -179,14 +179,10 @@ public class title : MonoBehaviour {
 	DontDestroyOnLoad(FullHUD);
 	GameObject buttonGO = null;
 	
-	float _pos_x;
-	int _x;
 	Rect rect;
 	
 	Vector3 pos = FullHUD.transform.position;
-	 _x = 0;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 0;
      FullHUD.transform.position = pos;
 	
 	buttonGO = GameObject.Find("BoutonRestart");
@@ -244,10 +240,8 @@ public class title : MonoBehaviour {
      if (Screen.width < 1000)
 	 {
      GUI_23_check.enabled = false;
-		_x = 1000;      
 		rect = GUI_23_check.pixelInset;
-     	_pos_x = _x;
-     	rect.x = _pos_x;
+     	rect.x = 1000;
      	GUI_23_check.pixelInset = rect;
 	 }
 	buttonGO = GameObject.Find("31_check");
@@ -285,35 +279,23 @@ public class title : MonoBehaviour {
 	buttonGO = GameObject.Find("BoutonQuitterOui");
 	GUIQuitter_BoutonQuitterOui = (GUITexture)buttonGO.GetComponent(typeof(GUITexture));		
 
-	_x = 300;
      pos = GUI_Options.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Options.transform.position = pos;
- 	 _x = 300;
      pos = GUI_Control.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Control.transform.position = pos;
-	 _x = 300;
      pos = GUI_Quitter.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Quitter.transform.position = pos;
-     _x = 0;
      pos = GUI_Main.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 0;
      GUI_Main.transform.position = pos;
-     _x = 300;
      pos = GUI_Credits.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Credits.transform.position = pos;
-     _x = 300;
      pos = GUI_Reset.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Reset.transform.position = pos;
 
 	optionActivated = 0;
@@ -384,13 +366,9 @@ public class title : MonoBehaviour {
 	{
 	if (GUI_Control.transform.position.x != 300)
 	{
-	float _pos_x;
 	Vector3 pos;
-	int _x;
-	_x = 300;
      pos = GUI_Control.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Control.transform.position = pos;
 	}
 	}
@@ -409,38 +387,24 @@ public class title : MonoBehaviour {
 	{
 	ChangeGUI("HUD_Quitter",1);
 	
-    int _x;
-	float _pos_x;
 	Vector3 pos;
-	_x = 300;
      pos = GUI_Options.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Options.transform.position = pos;
- 	 _x = 300;
      pos = GUI_Control.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Control.transform.position = pos;
-	 _x = 0;
      pos = GUI_Quitter.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 0;
      GUI_Quitter.transform.position = pos;
-     _x = 300;
      pos = GUI_Main.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Main.transform.position = pos;
-     _x = 300;
      pos = GUI_Credits.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Credits.transform.position = pos;
-     _x = 300;
      pos = GUI_Reset.transform.position;
-     _pos_x = _x;
-     pos.x = _pos_x;
+     pos.x = 300;
      GUI_Reset.transform.position = pos;	
 	
 	optionActivated = 2;
@@ -467,38 +431,24 @@ public class title : MonoBehaviour {
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Options",1);
 				
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 0;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
 				
 				optionActivated = 1;
@@ -508,38 +458,24 @@ public class title : MonoBehaviour {
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Credits",1);
 				
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Main.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
 				
 				
@@ -550,38 +486,24 @@ public class title : MonoBehaviour {
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Reset",1);
 				
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Reset.transform.position = pos;
      			
 				
@@ -592,38 +514,24 @@ public class title : MonoBehaviour {
 				// LAUNCH GAME
 				if ( GUIPlay_Button.HitTest( touch.position ))
 					{
-					int _x;
-					float _pos_x;
 					Vector3 pos;
-					_x = 300;
      				pos = GUI_Options.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Options.transform.position = pos;
- 	 				_x = 300;
      				pos = GUI_Control.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Control.transform.position = pos;
-	 				_x = 300;
      				pos = GUI_Quitter.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Quitter.transform.position = pos;
-     				_x = 300;
      				pos = GUI_Main.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Main.transform.position = pos;
-     				_x = 300;
      				pos = GUI_Credits.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Credits.transform.position = pos;
-     				_x = 300;
      				pos = GUI_Reset.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Reset.transform.position = pos;	
 					
 					// CHANGE SOUND EFFECTS
@@ -713,38 +621,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Options",0);
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				
@@ -755,38 +649,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Quitter",1);
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 0;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Quitter.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				
@@ -1070,38 +950,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Quitter",0);
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				
@@ -1111,38 +977,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Quitter",0);
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				
@@ -1157,38 +1009,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Credits",0);
-				int _x;
-				float _pos_x;
 				Vector3 pos;
-				_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				optionActivated = 0;
@@ -1201,38 +1039,24 @@ public class title : MonoBehaviour {
 				{
 				// MODIFIERS GUI
 				ChangeGUI("HUD_Reset",0);
-				int _x;
-	 			float _pos_x;
 	 			Vector3 pos;
-	 			_x = 300;
      			pos = GUI_Options.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Options.transform.position = pos;
- 	 			_x = 300;
      			pos = GUI_Control.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Control.transform.position = pos;
-	 			_x = 300;
      			pos = GUI_Quitter.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Quitter.transform.position = pos;
-     			_x = 0;
      			pos = GUI_Main.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 0;
      			GUI_Main.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Credits.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Credits.transform.position = pos;
-     			_x = 300;
      			pos = GUI_Reset.transform.position;
-     			_pos_x = _x;
-     			pos.x = _pos_x;
+     			pos.x = 300;
      			GUI_Reset.transform.position = pos;
      			
 				optionActivated = 0;
@@ -1257,38 +1081,24 @@ public class title : MonoBehaviour {
 		        else if ( GUIReset_BoutonResetNon.HitTest( touch.position ))
 					{
 					ChangeGUI("HUD_Reset",0);
-					int _x;
-	 				float _pos_x;
 	 				Vector3 pos;
-	 				_x = 300;
      				pos = GUI_Options.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Options.transform.position = pos;
- 	 				_x = 300;
      				pos = GUI_Control.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Control.transform.position = pos;
-	 				_x = 300;
      				pos = GUI_Quitter.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Quitter.transform.position = pos;
-     				_x = 0;
      				pos = GUI_Main.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 0;
      				GUI_Main.transform.position = pos;
-     				_x = 300;
      				pos = GUI_Credits.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Credits.transform.position = pos;
-     				_x = 300;
      				pos = GUI_Reset.transform.position;
-     				_pos_x = _x;
-     				pos.x = _pos_x;
+     				pos.x = 300;
      				GUI_Reset.transform.position = pos;
      				
 					optionActivated = 0;
@@ -1303,38 +1113,24 @@ public class title : MonoBehaviour {
 	{
 		if( Input.GetKeyDown(KeyCode.Space) ) 
 		{
-		int _x;
-		float _pos_x;
 		Vector3 pos;
-		_x = 300;
      	pos = GUI_Options.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Options.transform.position = pos;
- 	 	_x = 300;
      	pos = GUI_Control.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Control.transform.position = pos;
-	 	_x = 300;
      	pos = GUI_Quitter.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Quitter.transform.position = pos;
-     	_x = 300;
      	pos = GUI_Main.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Main.transform.position = pos;
-     	_x = 300;
      	pos = GUI_Credits.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Credits.transform.position = pos;
-     	_x = 300;
      	pos = GUI_Reset.transform.position;
-     	_pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 300;
      	GUI_Reset.transform.position = pos;
 		
 		// CHANGE SOUND EFFECTS
@@ -1460,10 +1256,8 @@ public class title : MonoBehaviour {
 	if (Screen.width < 1000)
 	{
 	buttonSCRIPT.enabled = false;
-		int _x = 1000;      
 		Vector2 pos = buttonSCRIPT.pixelOffset;
-     	float _pos_x = _x;
-     	pos.x = _pos_x;
+     	pos.x = 1000;
      	buttonSCRIPT.pixelOffset = pos;
 	 }
 	buttonGO = GameObject.Find("30_son");
