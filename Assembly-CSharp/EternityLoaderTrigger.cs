@@ -57,11 +57,11 @@ yield return new WaitForSeconds(1);
 	if (loaderWindow )
 	{
 	GameObject Controls = GameObject.Find("HUD_Controls");
-	var i = Controls.transform.position;
-	i.x = 300;
+	var controlsPosition = Controls.transform.position;
+	controlsPosition.x = 300;
 	// Only x changes, to 300; y and z keep their values because the position is copied, edited and
 	// written back as a whole Vector3.
-	Controls.transform.position = i;
+	Controls.transform.position = controlsPosition;
 
 	GameObject loaderGO = GameObject.Find("Text_loader");	
 	TextMesh loaderText = (TextMesh)loaderGO.GetComponent("TextMesh");

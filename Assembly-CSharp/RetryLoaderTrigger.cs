@@ -56,9 +56,9 @@ yield return new WaitForSeconds(1);
 	if (loaderWindow )
 	{
 	GameObject Controls = GameObject.Find("HUD_Controls");
-	var i = Controls.transform.position;
-	i.x = 300;
-	Controls.transform.position = i;
+	var controlsPosition = Controls.transform.position;
+	controlsPosition.x = 300;
+	Controls.transform.position = controlsPosition;
 
 	GameObject loaderGO = GameObject.Find("Text_loader");	
 	TextMesh loaderText = (TextMesh)loaderGO.GetComponent("TextMesh");

@@ -1141,10 +1141,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 						else
 						{
 							
-							string dragonName = collision.gameObject.name;
+							string trapName = collision.gameObject.name;
 							collision.gameObject.name="desarme";
 							
-							StartCoroutine(getNameBack(collision.gameObject, dragonName));
+							StartCoroutine(getNameBack(collision.gameObject, trapName));
 						
 								StartCoroutine(DieAttrocely());
 						}
@@ -1194,10 +1194,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 						else
 						{
 							print("mort, vie :  " + maincamera.Player_vie + " piege : " + collision.gameObject.transform.parent.name);
-							string mydragonName = collision.gameObject.name;
+							string trapName = collision.gameObject.name;
 							collision.gameObject.name="desarme";
 							
-							StartCoroutine(getNameBack(collision.gameObject, mydragonName));
+							StartCoroutine(getNameBack(collision.gameObject, trapName));
 							StartCoroutine(DieAttrocely());
 						}
 					}
@@ -1218,10 +1218,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 						else
 						{
 							print("mort, vie :  " + maincamera.Player_vie + " piege : " + collision.gameObject.transform.parent.name);
-							string mydragonName2 = collision.gameObject.name;
+							string trapName = collision.gameObject.name;
 							collision.gameObject.name="desarme";
 							
-							StartCoroutine(getNameBack(collision.gameObject, mydragonName2));
+							StartCoroutine(getNameBack(collision.gameObject, trapName));
 							StartCoroutine(DieAttrocely());
 						}
 					}
@@ -1262,10 +1262,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 							}
 							else
 							{
-								string dragonName2 = collision.gameObject.name;
+								string trapName = collision.gameObject.name;
 								collision.gameObject.name="desarme";
 								
-								StartCoroutine(getNameBack(collision.gameObject, dragonName2));
+								StartCoroutine(getNameBack(collision.gameObject, trapName));
 								StartCoroutine(DieAttrocely());
 							}
 						}
@@ -1295,10 +1295,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 							}
 							else
 							{
-								string dragonName3 = collision.gameObject.name;
+								string trapName = collision.gameObject.name;
 								collision.gameObject.name="desarme";
 								
-								StartCoroutine(getNameBack(collision.gameObject, dragonName3));
+								StartCoroutine(getNameBack(collision.gameObject, trapName));
 								StartCoroutine(DieAttrocely());
 							}
 						}
@@ -1350,10 +1350,10 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 					else
 					{
 						
-							string dragonName4 = collision.gameObject.name;
+							string trapName = collision.gameObject.name;
 							collision.gameObject.name="desarme";
 							
-							StartCoroutine(getNameBack(collision.gameObject, dragonName4));
+							StartCoroutine(getNameBack(collision.gameObject, trapName));
 							
 						
 						StartCoroutine(DieAttrocely());
@@ -1465,18 +1465,18 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 					animation.CrossFade("PushInPlace",0.2f);
 				
 					
-					Vector3 myp = new Vector3(0,0,0);
+					Vector3 pushDirection = new Vector3(0,0,0);
 					
 					if (Mathf.Abs(hit.moveDirection.x) > Mathf.Abs(hit.moveDirection.z))
 					{
 						if (hit.moveDirection.x <0)
 						{
 							
-							myp = new Vector3(-1,0,0);
+							pushDirection = new Vector3(-1,0,0);
 						}
 						else
 						{
-							myp = new Vector3(1,0,0);
+							pushDirection = new Vector3(1,0,0);
 						}
 					}
 					else
@@ -1484,11 +1484,11 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 						if (hit.moveDirection.z < 0)
 						{
 							
-							myp = new Vector3(0,0,-1);
+							pushDirection = new Vector3(0,0,-1);
 						}
 						else
 						{
-							myp = new Vector3(0,0,1);
+							pushDirection = new Vector3(0,0,1);
 						}
 					}
 					
@@ -1508,7 +1508,7 @@ public class RootMotionCharacterControlACTION : MonoBehaviour {
 					}
 		
 					
-					body.velocity = myp * pushPower;
+					body.velocity = pushDirection * pushPower;
 				}
 			}
 			

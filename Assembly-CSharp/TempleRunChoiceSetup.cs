@@ -9,17 +9,17 @@ public class TempleRunChoiceSetup : MonoBehaviour {
 	private infoActivation Push;
 	private infoActivation Flee;
 	void Start () {
-		GameObject a;
+		GameObject go;
 		// Objects Talk, Push and Flee with infoActivation must all exist, because no lookup is
 		// null-checked.
-		a = GameObject.Find("Talk");
-		Talk = (infoActivation)a.GetComponent("infoActivation");
+		go = GameObject.Find("Talk");
+		Talk = (infoActivation)go.GetComponent("infoActivation");
 		Talk.Activated = 0;
-		a = GameObject.Find("Push");
-		Push = (infoActivation)a.GetComponent("infoActivation");
+		go = GameObject.Find("Push");
+		Push = (infoActivation)go.GetComponent("infoActivation");
 		Push.Activated = 1;
-		a = GameObject.Find("Flee");
-		Flee = (infoActivation)a.GetComponent("infoActivation");
+		go = GameObject.Find("Flee");
+		Flee = (infoActivation)go.GetComponent("infoActivation");
 		Flee.Activated = 0;
 		PlayerPrefs.SetString("SETTINGS_LEVEL","002_templerun");
 	}

@@ -10,15 +10,15 @@ public class TutorialChoiceSetup : MonoBehaviour {
 	private infoActivation Push;
 	private infoActivation Flee;
 	void Start () {
-		GameObject a;
-		a = GameObject.Find("Talk");
+		GameObject go;
+		go = GameObject.Find("Talk");
 		// Each lookup is null-checked, so a missing prompt object is skipped rather than stopping
 		// Start.
-		if(a){ Talk = (infoActivation)a.GetComponent("infoActivation"); Talk.Activated = 1;}
-		a = GameObject.Find("Push");
-		if(a){ Push = (infoActivation)a.GetComponent("infoActivation"); Push.Activated = 0;}
-		a = GameObject.Find("Flee");
-		if(a){ Flee = (infoActivation)a.GetComponent("infoActivation"); Flee.Activated = 0;}
+		if(go){ Talk = (infoActivation)go.GetComponent("infoActivation"); Talk.Activated = 1;}
+		go = GameObject.Find("Push");
+		if(go){ Push = (infoActivation)go.GetComponent("infoActivation"); Push.Activated = 0;}
+		go = GameObject.Find("Flee");
+		if(go){ Flee = (infoActivation)go.GetComponent("infoActivation"); Flee.Activated = 0;}
 		PlayerPrefs.SetString("SETTINGS_LEVEL","000_Tutoriel");
 	}
 }

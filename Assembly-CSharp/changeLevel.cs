@@ -79,9 +79,9 @@ public class changeLevel : MonoBehaviour
 		if (loaderWindow)
 		{
 			GameObject Controls = GameObject.Find("HUD_Controls");
-			Vector3 i = Controls.transform.position;
-			i.x = 300f;
-			Controls.transform.position = i;
+			Vector3 controlsPosition = Controls.transform.position;
+			controlsPosition.x = 300f;
+			Controls.transform.position = controlsPosition;
 			GameObject loaderGO = GameObject.Find("Text_loader");
 			TextMesh loaderText = (TextMesh)loaderGO.GetComponent("TextMesh");
 			GameObject loaderMia = GameObject.Find("VISAGE_mia");

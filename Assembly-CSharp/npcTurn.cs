@@ -78,10 +78,10 @@ public class npcTurn : MonoBehaviour
     {
         if (!control)
         {
-            GameObject control1 = GameObject.Find("HUD_Controls");
-            if (control1)
+            GameObject controlsGO = GameObject.Find("HUD_Controls");
+            if (controlsGO)
             {
-                control = control1.transform;
+                control = controlsGO.transform;
                 InitialControlPos = control.position;
             }
         }
