@@ -153,7 +153,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 		deathState.layer = 3;
 		deathState.wrapMode = UnityEngine.WrapMode.Once;
 		this.animation.Play("Idle");
-		this.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Mathf.Floor(UnityEngine.Random.value * 360), new UnityEngine.Vector3(0, 1, 0));
+		this.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Mathf.Floor(UnityEngine.Random.value * 360), UnityEngine.Vector3.up);
 	}
 	
 	public virtual void Update()
@@ -229,7 +229,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 				this.subAction = 0;
 				this.turning = 0;
 				this.destinationDirection = this.actualDirection;
-				this.transform.rotation = UnityEngine.Quaternion.AngleAxis(0, new UnityEngine.Vector3(0, 1, 0));
+				this.transform.rotation = UnityEngine.Quaternion.AngleAxis(0, UnityEngine.Vector3.up);
 			}
 			if (this.actionMode == 2 || this.actionMode == 8)
 			{
@@ -521,7 +521,7 @@ public class DragonIA : UnityEngine.MonoBehaviour
 			} else {
 				this.actualDirection -= 1;
 			}
-			this.transform.rotation = UnityEngine.Quaternion.AngleAxis(this.actualDirection, new UnityEngine.Vector3(0, 1, 0));
+			this.transform.rotation = UnityEngine.Quaternion.AngleAxis(this.actualDirection, UnityEngine.Vector3.up);
 		}
 	}
 	
