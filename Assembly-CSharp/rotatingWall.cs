@@ -21,44 +21,44 @@ public class rotatingWall : MonoBehaviour {
     GameObject thisObject;
 
     public virtual void Start () {
-        thisObject = base.gameObject;
+        thisObject = gameObject;
         tourneCallback = 0;
         timer = 0;
         if (pause == 0) {
             pause = 3;
         }
         if (rotationX != 0) {
-            posInitiale = base.transform.localRotation.eulerAngles.x;
+            posInitiale = transform.localRotation.eulerAngles.x;
             posFinal = rotationX;
             movetype = 1;
         }
         else {
             if (rotationY != 0) {
-                posInitiale = base.transform.localRotation.eulerAngles.y;
+                posInitiale = transform.localRotation.eulerAngles.y;
                 posFinal = rotationY;
                 movetype = 2;
             }
             else {
                 if (rotationZ != 0) {
-                    posInitiale = base.transform.localRotation.eulerAngles.z;
+                    posInitiale = transform.localRotation.eulerAngles.z;
                     posFinal = rotationZ;
                     movetype = 3;
                 }
                 else {
                     if (moveX != 0) {
-                        posInitiale = base.transform.localPosition.x;
+                        posInitiale = transform.localPosition.x;
                         posFinal = moveX;
                         movetype = 4;
                     }
                     else {
                         if (moveY != 0) {
-                            posInitiale = base.transform.localPosition.y;
+                            posInitiale = transform.localPosition.y;
                             posFinal = moveY;
                             movetype = 5;
                         }
                         else {
                             if (moveZ != 0) {
-                                posInitiale = base.transform.localPosition.z;
+                                posInitiale = transform.localPosition.z;
                                 posFinal = moveZ;
                                 movetype = 6;
                             }
@@ -73,8 +73,8 @@ public class rotatingWall : MonoBehaviour {
         // test l'interval entre deux rotations
         if (timer < pause) {
             // empêche le joueur de prendre des dégats lors de la rotation
-            base.gameObject.name = "Moving_Wall";
-            base.gameObject.collider.isTrigger = false;
+            gameObject.name = "Moving_Wall";
+            gameObject.collider.isTrigger = false;
             timer += Time.deltaTime;
         }
         else {
@@ -88,8 +88,8 @@ public class rotatingWall : MonoBehaviour {
     public virtual IEnumerator tourne () {
         tourneCallback = 1;
         // rajoute le nom "piege" à l'objet pour que le joueur prenne des dégats lors de la rotation et remets les co en mode trigger comme avant
-        base.gameObject.name = "Piege";
-        base.gameObject.collider.isTrigger = true;
+        gameObject.name = "Piege";
+        gameObject.collider.isTrigger = true;
         float endPosition;
         if (sens == 0) {
             endPosition = posFinal;
@@ -99,7 +99,7 @@ public class rotatingWall : MonoBehaviour {
             endPosition = posInitiale;
             sens = 0;
         }
-        base.audio.Play();
+        audio.Play();
         if (movetype == 1) {
             iTween.RotateTo(thisObject, new Hash {{"x",endPosition},{"time",2},{"islocal",true}});
         }
